@@ -42,13 +42,14 @@ namespace CalviLix.WebControls.RTE
 			// Splitting on both braces puts selector text and declaration blocks in alternate
 			// pieces, e.g. ".a{color:red}" gives ".a", "color:red", "".
 			string[] tempStyles = Css.Split(curlyBrackets);
-			foreach(string tempStyle in tempStyles)
+			// Only the selector pieces, the even ones, name styles.
+			for(int i=0;i<tempStyles.Length;i+=2)
 			{
+				string tempStyle = tempStyles[i];
 				int dotIndex = tempStyle.IndexOf(Dot);
 				if(dotIndex!=-1)
 				{
-					// Keeps everything after the first dot, so ".a .b" yields "a .b"; a dot inside
-					// a declaration such as "1.5em" is also kept.
+					// Keeps everything after the first dot, so ".a .b" yields "a .b".
 					string tempName=tempStyle.Remove(0,dotIndex+1);
 					names.Add(tempName);
 
