@@ -84,7 +84,7 @@ namespace CalviLix.WebControls.RTE.Tests
 		{
 			try
 			{
-				return element.Enabled || true;
+				return element.TagName != null;
 			}
 			catch (StaleElementReferenceException)
 			{
