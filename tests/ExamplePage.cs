@@ -15,6 +15,8 @@ namespace CalviLix.WebControls.RTE.Tests
 		public static readonly Uri Site = new Uri(Environment.GetEnvironmentVariable("EXAMPLE_URL") ?? "http://127.0.0.1:8080/");
 		public static readonly Uri Url = new Uri(Site, "Default.aspx");
 		private static readonly HttpClient client = new HttpClient();
+		// the rest of a start tag: its attribute values may hold a '>'
+		private const string TagEnd = "(?:[^\">]|\"[^\"]*\")*>";
 
 		public string Html;
 
@@ -27,7 +29,7 @@ namespace CalviLix.WebControls.RTE.Tests
 		public ExamplePage Post(params string[] nameValues)
 		{
 			Dictionary<string, string> form = new Dictionary<string, string>();
-			foreach (Match input in Regex.Matches(Html, "<input [^>]*>"))
+			foreach (Match input in Regex.Matches(Html, "<input " + TagEnd))
 			{
 				if (!input.Value.Contains("type=\"submit\""))
 					form[Attribute(input.Value, "name")] = WebUtility.HtmlDecode(Attribute(input.Value, "value"));
@@ -38,10 +40,10 @@ namespace CalviLix.WebControls.RTE.Tests
 			return new ExamplePage { Html = response.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result };
 		}
 
-		/// <summary>The start tag of the element with this id; its attribute values may hold a '>'</summary>
+		/// <summary>The start tag of the element with this id</summary>
 		public string Tag(string id)
 		{
-			return Regex.Match(Html, "<\\w+[^<>]* id=\"" + id + "\"(?:[^\">]|\"[^\"]*\")*>").Value;
+			return Regex.Match(Html, "<\\w+[^<>]* id=\"" + id + "\"" + TagEnd).Value;
 		}
 
 		/// <summary>The decoded value of the hidden field that posts the editor's Text</summary>
