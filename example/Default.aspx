@@ -23,7 +23,7 @@
 		<rte:RichTextEditor id="Editor" runat="server" RTEResourcesUrl="RTE_Resources/" StyleSheetUrl="Styles.css"
 			HideEditWebPage="false" OverrideReturnKey="true" OnChange="Editor_Change" />
 		<asp:Button id="SaveButton" runat="server" Text="Save" OnClick="Save_Click" />
-		<pre id="SavedText"><asp:Literal id="Saved" runat="server" /></pre>
+		<pre id="SavedText" style="background-color:rgb(<%= Editor.BackGroundColor.R %>,<%= Editor.BackGroundColor.G %>,<%= Editor.BackGroundColor.B %>)"><asp:Literal id="Saved" runat="server" /></pre>
 		<p id="ChangedLine"><asp:Literal id="Changed" runat="server" EnableViewState="false" /></p>
 	</form>
 </body>

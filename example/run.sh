@@ -1,11 +1,18 @@
 #!/usr/bin/env bash
 # Starts the example: builds the control, puts it into the site's bin/ and serves the site on
 # 127.0.0.1:$PORT (default 8080), nginx in front of fastcgi-mono-server4 on $FASTCGI_PORT, until stopped.
-# "example/run.sh test" builds and runs the tests against it instead, then stops it.
+# "example/run.sh test" serves it on every address, builds and runs the tests against it instead, then stops it.
 set -e
 cd "$(dirname "$0")/.."
 PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-$((PORT + 1))}
+HOST=127.0.0.1
+LISTEN=$HOST:$PORT
+# the tests reach it on this machine's own address as well, since the editor loads no page of a loopback or private one
+if [ "$1" = test ]; then
+	HOST=$(hostname -I | cut -d' ' -f1)
+	LISTEN=$PORT
+fi
 SITE=$PWD/example
 RUN=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$RUN"' EXIT
@@ -27,7 +34,7 @@ http {
 	uwsgi_temp_path $RUN/uwsgi;
 	scgi_temp_path $RUN/scgi;
 	server {
-		listen 127.0.0.1:$PORT;
+		listen $LISTEN;
 		root $SITE;
 		location / {
 			fastcgi_pass 127.0.0.1:$FASTCGI_PORT;
@@ -41,7 +48,7 @@ CONF
 fastcgi-mono-server4 /applications=/:$SITE/ /socket=tcp:127.0.0.1:$FASTCGI_PORT &
 nginx -c "$RUN/nginx.conf" &
 
-export EXAMPLE_URL=http://127.0.0.1:$PORT/
+export EXAMPLE_URL=http://$HOST:$PORT/
 for i in $(seq 120); do
 	curl -sf -o /dev/null "${EXAMPLE_URL}Default.aspx" && break
 	sleep 1

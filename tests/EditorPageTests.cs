@@ -31,8 +31,9 @@ namespace CalviLix.WebControls.RTE.Tests
 		{
 			ExamplePage page = ExamplePage.Open().Post("Editor", "<b>Hello</b> world", "Editor_bgColor", "00ff00", "SaveButton", "Save");
 
-			Assert.Contains("<pre id=\"SavedText\">&lt;b&gt;Hello&lt;/b&gt; world</pre>", page.Html);
-			Assert.Contains("Background-color:#00ff00", page.Tag("Editor_Div"));
+			Assert.Contains(">&lt;b&gt;Hello&lt;/b&gt; world</pre>", page.Html);
+			Assert.Contains("Background-color:#00FF00", page.Tag("Editor_Div"));
+			Assert.Contains("background-color:rgb(0,255,0)", page.Tag("SavedText"));
 			Assert.Contains("The text was changed.", page.Html);
 		}
 
@@ -61,6 +62,9 @@ namespace CalviLix.WebControls.RTE.Tests
 			Assert.Contains("value=\"http://" + styles + "\"", page.Html);
 
 			page = page.Post("Editor:url", ExamplePage.Site.Host + ":1/", "__EVENTTARGET", "Editor", "__EVENTARGUMENT", "edit");
+			Assert.Equal("Unable to open web page", page.PostedText);
+
+			page = page.Post("Editor:url", "localhost:" + ExamplePage.Site.Port + "/Styles.css", "__EVENTTARGET", "Editor", "__EVENTARGUMENT", "edit");
 			Assert.Equal("Unable to open web page", page.PostedText);
 		}
 

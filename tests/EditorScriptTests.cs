@@ -86,7 +86,7 @@ namespace CalviLix.WebControls.RTE.Tests
 			{
 				return element.TagName != null;
 			}
-			catch (StaleElementReferenceException)
+			catch (WebDriverException)
 			{
 				return false;
 			}
